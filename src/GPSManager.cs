@@ -16,6 +16,13 @@ public class GPSManager : MonoBehaviour {
 	/// </summary>
 	public static bool ISENTERGPS = false;
 
+	void Start () {
+		PlayGamesPlatform.Activate ();
+		Social.localUser.Authenticate ((bool success) => {
+			ISENTERGPS = success;
+		});
+	}
+
 	/// <summary>
 	/// Reports 100 progress, which unlocks the achievement outright; the result callback is
 	/// ignored.

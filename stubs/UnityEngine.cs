@@ -77,7 +77,7 @@ namespace UnityEngine {
 		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 
 		public bool GetBool (string name) {
-			return bools.TryGetValue (name, out bool value) && value;
+			return bools.GetValueOrDefault (name);
 		}
 
 		public void SetBool (string name, bool value) {

@@ -37,11 +37,14 @@ public class Screenshoot : MonoBehaviour {
 
 		// The path is relative to the working directory, and the Render folder must already exist
 		// or the write throws.
-		File.WriteAllBytes("Render/r_"+numImage+".png", tex.EncodeToPNG());
-
-		screenshotCamera.targetTexture = null;
-		RenderTexture.active = null;
-		Destroy(renderTex);
+		try {
+			File.WriteAllBytes("Render/r_"+numImage+".png", tex.EncodeToPNG());
+		} finally {
+			screenshotCamera.targetTexture = null;
+			RenderTexture.active = null;
+			Destroy(renderTex);
+			Destroy(tex);
+		}
 
 		// Runs only after a successful write, so a failed write reuses the same file number next
 		// time.

@@ -48,14 +48,14 @@ public class StartAPPAdShow : MonoBehaviour {
 	public static void ShowVideoAd(){
 		// Calls into the native Android class by name, so this only works on an Android build that
 		// includes it.
-		AndroidJavaClass ajc = new AndroidJavaClass ("com.gamemenu.engine.SDK");
+		using AndroidJavaClass ajc = new AndroidJavaClass ("com.gamemenu.engine.SDK");
 		ajc.CallStatic ("onShowVideo");
 		PrefManager.SetPref (PrefManager.MagazineMoney, PrefManager.GetIntPref(PrefManager.MagazineMoney) + 10);
 		MagazineController.RefrashMoneyAfterAD ();
 	}
 
 	public static void ShowSimpleAd(){
-		AndroidJavaClass ajc = new AndroidJavaClass ("com.gamemenu.engine.SDK");
+		using AndroidJavaClass ajc = new AndroidJavaClass ("com.gamemenu.engine.SDK");
 		ajc.CallStatic ("onShowInteristitial");
 	}
 }

@@ -2,7 +2,7 @@
 using System;
 
 namespace UnityEngine {
-	public class AndroidJavaClass {
+	public class AndroidJavaClass : IDisposable {
 		string className;
 
 		public AndroidJavaClass (string className) {
@@ -11,6 +11,9 @@ namespace UnityEngine {
 
 		public void CallStatic (string methodName, params object[] args) {
 			Console.WriteLine ("Java " + className + "." + methodName + " (" + string.Join (", ", args) + ")");
+		}
+
+		public void Dispose () {
 		}
 	}
 }

@@ -8,7 +8,11 @@ using BigGustave;
 
 namespace UnityEngine {
 	public class Object {
+		// Textures made and not yet destroyed: the engine frees their memory only on Destroy.
+		public static List<Object> live = new List<Object> ();
+
 		public static void Destroy (Object obj) {
+			live.Remove (obj);
 		}
 	}
 
@@ -169,6 +173,7 @@ namespace UnityEngine {
 		public RenderTexture (int width, int height, int depth) {
 			this.width = width;
 			pixels = new Color[width * height];
+			live.Add (this);
 		}
 	}
 
@@ -181,6 +186,7 @@ namespace UnityEngine {
 			this.width = width;
 			this.height = height;
 			pixels = new Color[width * height];
+			live.Add (this);
 		}
 
 		public void ReadPixels (Rect source, int destX, int destY) {

@@ -112,18 +112,24 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void CaptureWritesAPngOfTheCameraSizeEachFrame () {
+	public void CaptureWritesAPngOfTheCameraSizeEachFrameAndFreesItsTextures () {
 		if (Directory.Exists ("Render")) {
 			Directory.Delete ("Render", true);
 		}
-		Directory.CreateDirectory ("Render");
 		GameObject view = new GameObject ("Camera");
 		Camera camera = view.AddComponent<Camera> ();
 		camera.pixelWidth = 4;
 		camera.pixelHeight = 3;
-		view.AddComponent<Screenshoot> ();
+		Screenshoot screen = view.AddComponent<Screenshoot> ();
+		// With no Render folder the write fails, and the camera still goes back to the screen.
+		Assert.Throws<DirectoryNotFoundException> (screen.makeScreen);
+		Assert.Null (camera.targetTexture);
+		Assert.Null (RenderTexture.active);
+		Assert.Empty (Object.live);
+		Directory.CreateDirectory ("Render");
 		view.SendMessage ("Update");
 		view.SendMessage ("Update");
+		Assert.Empty (Object.live);
 		Assert.Equal (new[] { "r_0.png", "r_1.png" }, Directory.GetFiles ("Render").Select (Path.GetFileName).Order ());
 		foreach (string file in Directory.GetFiles ("Render")) {
 			Png png = Png.Open (file);

@@ -23,7 +23,7 @@ public class StartAppBackPlugin : MonoBehaviour {
 			if (!PrefManager.HasPref (PrefManager.NoAD)) {
 				// onBackPressed returning false means no ad took the back press, so the app quits
 				// at once.
-				if (!StartAppWrapper.onBackPressed ((gameObject.name))) {
+				if (!StartAppWrapper.onBackPressed (gameObject.name)) {
 					exit ();
 				}
 			} else {
@@ -37,7 +37,7 @@ public class StartAppBackPlugin : MonoBehaviour {
 		if (Input.GetKeyUp (KeyCode.Escape) && !canvas.GetBool ("ShowSettings") 
 			&& !canvas.GetBool ("ShowAuthors") && !rewardPanel.activeSelf && FadeController.isClose) {
 			if (!PrefManager.HasPref (PrefManager.NoAD)) {
-				if (!StartAppWrapper.onBackPressed ((gameObject.name))) {
+				if (!StartAppWrapper.onBackPressed (gameObject.name)) {
 					exit ();
 				}
 			} else {
